@@ -94,7 +94,7 @@ namespace ClassePDFplus
 
         public void DrawText(float X, float Y, string Text, string FontID, float FontSize, pdfTextAlign Align, float Angle)
         {
-            double unit = Units[(int)ScaleMode], a = Angle * Math.PI / 180, x = (X + Margin) * unit, y = Height - (Y + Margin) * unit;
+            double unit = Units[(int)ScaleMode], cos = Math.Cos(Angle * Math.PI / 180), sin = Math.Sin(Angle * Math.PI / 180), x = (X + Margin) * unit, y = Height - (Y + Margin) * unit;
             if (Align == pdfTextAlign.pdfAlignRight)
             {
                 // Il testo termina in X: si arretra della sua larghezza lungo la direzione di scrittura
@@ -104,11 +104,11 @@ namespace ClassePDFplus
                     w += c >= 32 && c <= 255 ? fonts[FontID].Widths[c - 32] * FontSize / 1000 : 0;
                 }
 
-                x -= w * Math.Cos(a);
-                y -= w * Math.Sin(a);
+                x -= w * cos;
+                y -= w * sin;
             }
 
-            current.Append("BT /" + FontID + " " + N(FontSize) + " Tf " + N(Math.Cos(a)) + " " + N(Math.Sin(a)) + " " + N(-Math.Sin(a)) + " " + N(Math.Cos(a))
+            current.Append("BT /" + FontID + " " + N(FontSize) + " Tf " + N(cos) + " " + N(sin) + " " + N(-sin) + " " + N(cos)
                 + " " + N(x) + " " + N(y) + " Tm (" + Escape(Text) + ") Tj ET\n");
         }
 
