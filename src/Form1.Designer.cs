@@ -190,6 +190,7 @@ namespace ClassePDFplus
         private void Command1_Click(object eventSender, System.EventArgs eventArgs)
         {
             clsPDFCreator PDFCreator;
+            try
             {
                 var withBlock = this;
                 withBlock.Command1.Enabled = false;
@@ -251,6 +252,10 @@ namespace ClassePDFplus
 
                 withBlock.Command1.Enabled = true;
                 Microsoft.VisualBasic.Interaction.Shell("rundll32.exe url.dll,FileProtocolHandler " + sTempDOC, Microsoft.VisualBasic.AppWinStyle.MaximizedFocus, false, -1);
+            }
+            finally
+            {
+                this.Command1.Enabled = true;
             }
         }
 
