@@ -97,7 +97,7 @@ namespace ClassePDFplus
             this.ClientSize = new System.Drawing.Size(482, 200);
             this.Location = new System.Drawing.Point(4, 23);
             this.StartPosition = System.Windows.Forms.FormStartPosition.WindowsDefaultLocation;
-            this.Font = new System.Drawing.Font("Arial", (float)8.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+            this.Font = new System.Drawing.Font("Arial", 8.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Control;
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.Sizable;
@@ -116,7 +116,7 @@ namespace ClassePDFplus
             this.chkASCII85.Size = new System.Drawing.Size(177, 17);
             this.chkASCII85.Location = new System.Drawing.Point(8, 8);
             this.chkASCII85.TabIndex = 1;
-            this.chkASCII85.Font = new System.Drawing.Font("Arial", (float)8.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
+            this.chkASCII85.Font = new System.Drawing.Font("Arial", 8.0f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, (byte)0);
             this.chkASCII85.CheckAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.chkASCII85.FlatStyle = System.Windows.Forms.FlatStyle.Standard;
             this.chkASCII85.BackColor = System.Drawing.SystemColors.Control;
@@ -132,7 +132,7 @@ namespace ClassePDFplus
             this.chkASCII85.Name = "chkASCII85";
             this.Command1.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.Command1.Text = "Press to start";
-            this.Command1.Font = new System.Drawing.Font("Arial", (float)24.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+            this.Command1.Font = new System.Drawing.Font("Arial", 24.0f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
             this.Command1.Size = new System.Drawing.Size(281, 177);
             this.Command1.Location = new System.Drawing.Point(192, 8);
             this.Command1.TabIndex = 0;
@@ -146,7 +146,7 @@ namespace ClassePDFplus
             this.Command1.Name = "Command1";
             this._Label1_1.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this._Label1_1.Text = "Elapsed time:";
-            this._Label1_1.Font = new System.Drawing.Font("Arial", (float)8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+            this._Label1_1.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
             this._Label1_1.Size = new System.Drawing.Size(121, 17);
             this._Label1_1.Location = new System.Drawing.Point(8, 168);
             this._Label1_1.TabIndex = 3;
@@ -160,7 +160,7 @@ namespace ClassePDFplus
             this._Label1_1.AutoSize = false;
             this._Label1_1.BorderStyle = System.Windows.Forms.BorderStyle.None;
             this._Label1_1.Name = "_Label1_1";
-            this.lblEnd.Font = new System.Drawing.Font("Arial", (float)8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
+            this.lblEnd.Font = new System.Drawing.Font("Arial", 8.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, (byte)0);
             this.lblEnd.Size = new System.Drawing.Size(49, 17);
             this.lblEnd.Location = new System.Drawing.Point(136, 168);
             this.lblEnd.TabIndex = 2;
@@ -179,7 +179,7 @@ namespace ClassePDFplus
             this.Controls.Add(this.Command1);
             this.Controls.Add(this._Label1_1);
             this.Controls.Add(this.lblEnd);
-            this.Label1.SetIndex(this._Label1_1, Conversions.ToShort("1"));
+            this.Label1.SetIndex(this._Label1_1, 1);
             ((System.ComponentModel.ISupportInitialize)this.Label1).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
