@@ -192,10 +192,9 @@ namespace ClassePDFplus
             clsPDFCreator PDFCreator;
             try
             {
-                var withBlock = this;
-                withBlock.Command1.Enabled = false;
+                this.Command1.Enabled = false;
                 double fStart = Microsoft.VisualBasic.DateAndTime.Timer;
-                withBlock.lblEnd.Text = "";
+                this.lblEnd.Text = "";
                 PDFCreator = new clsPDFCreator();
 
                 string sTempDOC = My.MyProject.Application.Info.DirectoryPath + @"\Demo.pdf";
@@ -208,7 +207,7 @@ namespace ClassePDFplus
                 PDFCreator.PaperSize = clsPDFCreator.pdfPaperSize.pdfA4;
                 PDFCreator.Margin = 0f;
                 PDFCreator.Orientation = clsPDFCreator.pdfPageOrientation.pdfPortrait;
-                PDFCreator.EncodeASCII85 = withBlock.chkASCII85.CheckState == CheckState.Checked;
+                PDFCreator.EncodeASCII85 = this.chkASCII85.CheckState == CheckState.Checked;
 
                 // Creazione del PDF su Disco
                 PDFCreator.InitPDFFile(sTempDOC);
@@ -248,9 +247,9 @@ namespace ClassePDFplus
                 PDFCreator.ClosePDFFile();
                 PDFCreator = null;
                 fStart = Microsoft.VisualBasic.DateAndTime.Timer - fStart;
-                withBlock.lblEnd.Text = Microsoft.VisualBasic.Compatibility.VB6.Support.Format(fStart, "0.00");
+                this.lblEnd.Text = Microsoft.VisualBasic.Compatibility.VB6.Support.Format(fStart, "0.00");
 
-                withBlock.Command1.Enabled = true;
+                this.Command1.Enabled = true;
                 Microsoft.VisualBasic.Interaction.Shell("rundll32.exe url.dll,FileProtocolHandler " + sTempDOC, Microsoft.VisualBasic.AppWinStyle.MaximizedFocus, false, -1);
             }
             finally
