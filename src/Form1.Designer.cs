@@ -199,7 +199,6 @@ namespace ClassePDFplus
 
                 string sTempDOC = My.MyProject.Application.Info.DirectoryPath + @"\Demo.pdf";
 
-                sTempDOC = My.MyProject.Application.Info.DirectoryPath + @"\Demo.pdf";
                 PDFCreator.Title = "Demo Report";
 
                 // Impostazione dello stile del Documento
