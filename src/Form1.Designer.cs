@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
-using Microsoft.VisualBasic.CompilerServices;
 namespace ClassePDFplus
 {
     [global::Microsoft.VisualBasic.CompilerServices.DesignerGenerated()]
@@ -238,7 +237,7 @@ namespace ClassePDFplus
                 // Definizione del numero di pagine
                 PDFCreator.StartObject("Footers", clsPDFCreator.pdfObjectType.pdfAllPages);
 
-                PDFCreator.DrawText(20f, 1.5f, "di " + Microsoft.VisualBasic.Strings.Trim(Conversions.ToString(PDFCreator.Pages)), "Fnt1", 12f, clsPDFCreator.pdfTextAlign.pdfAlignRight, 0f);
+                PDFCreator.DrawText(20f, 1.5f, "di " + PDFCreator.Pages, "Fnt1", 12f, clsPDFCreator.pdfTextAlign.pdfAlignRight, 0f);
 
                 PDFCreator.EndObject();
 
